@@ -1,0 +1,64 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class GoldenSharkDeCima : MonoBehaviour
+{
+    public int vida;
+    public Material MatNormal;
+    public Material MatDano;
+    // Start is called before the first frame update
+    void Start()
+    {
+        vida = 5000;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        transform.Translate(0.04f * Time.deltaTime, 0,0);
+        if(vida<=0)
+        {
+             ScoreAdm.ScoreDlcSpy ++;
+            Destroy(gameObject);
+            PlayerDlcSpy.Zerou ++;
+        }
+        
+    }
+    void OnCollisionEnter2D(Collision2D Coll)
+    {
+        if(Coll.gameObject.tag == "Bullet")
+        {
+            StartCoroutine("Dano");
+            Dano();
+            vida = vida - 8;
+        }
+        if(Coll.gameObject.tag == "556Bullet")
+        {
+            StartCoroutine("Dano");
+            Dano();
+            vida = vida - 10;
+        }
+        if(Coll.gameObject.tag == "Explosion")
+        {
+            StartCoroutine("Dano");
+            Dano();
+            vida = vida - 25;
+        }
+       
+        if(Coll.gameObject.tag == "PontoTBullet")
+        {
+            StartCoroutine("Dano");
+            Dano();
+            vida = vida - 15;
+        }
+       
+    }
+
+    IEnumerator Dano()
+    {
+        GetComponent<SpriteRenderer>().material = MatDano;
+        yield return new WaitForSeconds(0.05f);
+        GetComponent<SpriteRenderer>().material = MatNormal;
+    } 
+}

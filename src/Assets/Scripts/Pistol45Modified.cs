@@ -1,0 +1,58 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Pistol45Modified : MonoBehaviour
+{
+    public GameObject Municao;
+    public Transform PosRot;
+    public static bool Atira;
+    public GameObject Arma;
+    public Animator Anim;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        Atira = true;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.GetKeyDown("p") && Atira)
+        {
+            Arma.GetComponent<AudioSource>().Play();
+            Instantiate(Municao, PosRot.position, PosRot.rotation);
+            Atira = false;
+            StartCoroutine("Fogo");
+
+            Fogo();
+            Anim.SetBool("Shoot", true);
+        }
+
+        if (Input.GetKeyUp("p"))
+        {
+            Anim.SetBool("Shoot", false);
+        }
+        if (AndroidControl.MobileFire && Atira)
+        {
+            Arma.GetComponent<AudioSource>().Play();
+            Instantiate(Municao, PosRot.position, PosRot.rotation);
+            Atira = false;
+            StartCoroutine("Fogo");
+
+            Fogo();
+            Anim.SetBool("Shoot", true);
+        }
+
+        if (!AndroidControl.MobileFire)
+        {
+            Anim.SetBool("Shoot", false);
+        }
+    }
+    public IEnumerator Fogo()
+    {
+        yield return new WaitForSeconds(0.17f);
+        Atira = true;
+    }
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+using System.Collections;
+
+public class EnemyTank : MonoBehaviour
+{
+    public int vida;
+    public Material MatNormal;
+    public Material MatDano;
+    public GameObject Explosion;
+    // Use this for initialization
+    void Start()
+    {
+        vida = 500;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        transform.Translate(0.03f * Time.deltaTime, 0, 0);
+        if (vida <= 0)
+        {
+            Instantiate(Explosion, gameObject.transform.position, gameObject.transform.rotation);
+            ScoreAdm.ScoreDlcSpy = ScoreAdm.ScoreDlcSpy + 1;
+            Destroy(this.gameObject);
+        }
+    }
+    void OnCollisionEnter2D(Collision2D Coll)
+    {
+        if (Coll.gameObject.tag == "Bullet")
+        {
+            StartCoroutine("Dano");
+            Dano();
+            vida = vida - 8;
+        }
+        if (Coll.gameObject.tag == "556Bullet")
+        {
+            StartCoroutine("Dano");
+            Dano();
+            vida = vida - 10;
+        }
+        if (Coll.gameObject.tag == "Explosion")
+        {
+            StartCoroutine("Dano");
+            Dano();
+            vida = vida - 25;
+        }
+        if (Coll.gameObject.tag == "PontoTBullet")
+        {
+            StartCoroutine("Dano");
+            Dano();
+            vida = vida - 15;
+        }
+        if (Coll.gameObject.tag == "CampoElectro")
+        {
+            vida = vida - 8000;
+        }
+        if (Coll.gameObject.tag == "Player")
+        {
+            vida = 0;
+        }
+    }
+    IEnumerator Dano()
+    {
+        GetComponent<SpriteRenderer>().material = MatDano;
+        yield return new WaitForSeconds(0.05f);
+        GetComponent<SpriteRenderer>().material = MatNormal;
+    }
+}

@@ -1,0 +1,59 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class EnemyArmor : MonoBehaviour {
+
+	public int vida;
+	public Material MatNormal;
+	public Material MatDano;
+
+	// Use this for initialization
+	void Start ()
+	{
+		vida = 300;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if(vida <= 0) {
+			Destroy(gameObject);
+		}
+	}
+	void OnCollisionEnter2D(Collision2D Coll) {
+
+		if (Coll.gameObject.tag == "Bullet") {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 8;
+		}
+		if (Coll.gameObject.tag == "556Bullet") {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 10;
+		}
+		if (Coll.gameObject.tag == "Explosion") {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 25;
+		}
+		if (Coll.gameObject.tag == "PontoTBullet") {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 15;
+		}
+		if (Coll.gameObject.tag == "CampoElectro") {
+			vida -= 8000;
+		}
+		if (Coll.gameObject.tag == "Concreto") {
+			Player.Dead = true;
+		}
+
+	}
+	IEnumerator Dano() {
+		GetComponent<SpriteRenderer> ().material = MatDano;
+		yield return new WaitForSeconds (0.05f);
+		GetComponent<SpriteRenderer> ().material = MatNormal;
+	}
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class EnemyDeGelo : MonoBehaviour {
+
+	public int vida;
+	public int Pontos;
+	public int ChanceArma;
+	public GameObject [] Arma;
+	public Material MatNormal;
+	public Material MatDano;
+
+	// Use this for initialization
+	void Start () {
+		vida = 100;
+		Pontos = 1;
+		ChanceArma = UnityEngine.Random.Range (1, 10);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		transform.Translate (0, -0.5f*Time.deltaTime, 0);
+
+		if (vida <= 0) {
+			ScoreAtual.Score += Pontos;
+			if (ChanceArma > 8) {
+				Instantiate (Arma [UnityEngine.Random.Range (0, 8)], transform.position, transform.rotation);
+			}
+
+			Destroy(gameObject);
+		}
+}
+	void OnCollisionEnter2D(Collision2D Coll) {
+
+	if(Coll.gameObject.tag == "Bullet")  {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 8;
+		}
+	if(Coll.gameObject.tag == "556Bullet") {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 10;
+		}
+	if(Coll.gameObject.tag == "Explosion") {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 25;
+		}
+	if(Coll.gameObject.tag == "PontoTBullet") {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 15;
+		}
+			if(Coll.gameObject.tag == "CampoElectro") {
+			vida -= 8000;
+		}
+			if (Coll.gameObject.tag == "Concreto") {
+				Player.Dead = true;
+			}
+
+	}
+	IEnumerator Dano() {
+		GetComponent<SpriteRenderer> ().material = MatDano;
+		yield return new WaitForSeconds (0.05f);
+		GetComponent<SpriteRenderer> ().material = MatNormal;
+
+	}
+}

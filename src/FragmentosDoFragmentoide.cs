@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class FragmentosDoFragmentoide : MonoBehaviour {
+
+	public int vida;
+	public int Pontos;
+	public int ChanceArma;
+	public GameObject [] Arma;
+	public Material MatNormal;
+	public Material MatDano;
+
+
+	// Use this for initialization
+	void Start () {
+		vida = 15;
+		Pontos = 1;
+		ChanceArma = UnityEngine.Random.Range (1, 15);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (vida <= 0) {
+			ScoreAtual.Score += Pontos;
+			Destroy (gameObject);
+			if (ChanceArma > 10) {
+				Instantiate (Arma [UnityEngine.Random.Range (0, Arma.Length)], transform.position, transform.rotation);
+			}
+		}
+	}
+
+	void OnCollisionEnter2D(Collision2D Coll) {
+
+		if(Coll.gameObject.tag == "Bullet")  {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 8;
+		}
+		if(Coll.gameObject.tag == "556Bullet") {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 10;
+		}
+		if(Coll.gameObject.tag == "Explosion") {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 25;
+		}
+		if(Coll.gameObject.tag == "PontoTBullet") {
+			StartCoroutine("Dano");
+			Dano ();
+			vida -= 15;
+		}
+		if(Coll.gameObject.tag == "CampoElectro") {
+			vida -= 8000;
+		}
+		if (Coll.gameObject.tag == "Concreto") {
+			Player.Dead = true;
+		}
+
+	}
+	IEnumerator Dano() {
+		GetComponent<SpriteRenderer> ().material = MatDano;
+		yield return new WaitForSeconds (0.05f);
+		GetComponent<SpriteRenderer> ().material = MatNormal;
+
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class Ads : MonoBehaviour
+{
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        Advertisement.Initialize ("YOUR_GAME_ID", false);
+        ShowAd();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    public void ShowAd()
+    {
+        Advertisement.Show ("video");
+    }
+}
