@@ -67,7 +67,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public GameObject gameObject { get; internal set; }
-        public Collider2D collider { get; internal set; }
     }
 
     static class Fisica
@@ -123,7 +122,7 @@ namespace UnityEngine
         static void Avisar(Collider2D quem, Collider2D outro)
         {
             bool gatilho = quem.isTrigger || outro.isTrigger;
-            object arg = gatilho ? outro : new Collision2D { gameObject = outro.gameObject, collider = outro };
+            object arg = gatilho ? outro : new Collision2D { gameObject = outro.gameObject };
             foreach (MonoBehaviour m in quem.gameObject.componentes.OfType<MonoBehaviour>().ToList())
                 Engine.Chamar(m, gatilho ? "OnTriggerEnter2D" : "OnCollisionEnter2D", arg);
         }

@@ -65,8 +65,6 @@ namespace UnityEngine
         }
 
         internal virtual void Destruir() => destroyed = true;
-
-        public override string ToString() => name;
     }
 
     public class GameObject : Object

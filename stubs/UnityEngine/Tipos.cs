@@ -37,7 +37,6 @@ namespace UnityEngine
         internal static double agora;
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; } = passo;
-        public static float time => (float)agora;
     }
 
     public enum KeyCode { Space }
