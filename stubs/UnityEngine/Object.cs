@@ -104,7 +104,7 @@ namespace UnityEngine
             return c;
         }
 
-        public static GameObject FindWithTag(string tag) => Engine.objetos.ToList().SelectMany(Arvore).FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
+        public static GameObject FindWithTag(string tag) => Engine.Ativos().FirstOrDefault(g => g.tag == tag);
 
         internal static IEnumerable<GameObject> Arvore(GameObject g) =>
             new[] { g }.Concat(g.transform.filhos.ToList().SelectMany(f => Arvore(f.gameObject)));
