@@ -2,6 +2,7 @@
 // written from what the game's scripts call.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 namespace UnityEngine
@@ -73,11 +74,23 @@ namespace UnityEngine
         public static int Range(int min, int max) => max <= min ? min : sorte.Next(min, max);
     }
 
+    // Kept between runs in one file of the program's folder, as Unity keeps them on disk.
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, int> valores = new Dictionary<string, int>();
-        public static int GetInt(string key) => valores.TryGetValue(key, out int v) ? v : 0;
-        public static void SetInt(string key, int value) => valores[key] = value;
+        static readonly string arquivo = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+        static Dictionary<string, int> valores;
+
+        static Dictionary<string, int> Valores => valores ??= File.Exists(arquivo)
+            ? File.ReadAllLines(arquivo).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
+            : new Dictionary<string, int>();
+
+        public static int GetInt(string key) => Valores.TryGetValue(key, out int v) ? v : 0;
+        public static void SetInt(string key, int value)
+        {
+            if (Valores.TryGetValue(key, out int v) && v == value) return;
+            valores[key] = value;
+            File.WriteAllLines(arquivo, valores.Select(p => p.Key + "=" + p.Value));
+        }
     }
 
     public static class Debug
