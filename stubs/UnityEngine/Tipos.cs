@@ -78,16 +78,14 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         static readonly string arquivo = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
-        static Dictionary<string, int> valores;
-
-        static Dictionary<string, int> Valores => valores ??= File.Exists(arquivo)
+        static readonly Dictionary<string, int> valores = File.Exists(arquivo)
             ? File.ReadAllLines(arquivo).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
             : new Dictionary<string, int>();
 
-        public static int GetInt(string key) => Valores.TryGetValue(key, out int v) ? v : 0;
+        public static int GetInt(string key) => valores.TryGetValue(key, out int v) ? v : 0;
         public static void SetInt(string key, int value)
         {
-            if (Valores.TryGetValue(key, out int v) && v == value) return;
+            if (valores.TryGetValue(key, out int v) && v == value) return;
             valores[key] = value;
             File.WriteAllLines(arquivo, valores.Select(p => p.Key + "=" + p.Value));
         }
