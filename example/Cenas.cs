@@ -78,9 +78,13 @@ public static class Cenas
         return g;
     }
 
-    // A bullet or projectile: a small body that flies by its script or falls (gravidade).
-    static GameObject Bala(string nome, string tag, Type tipo, float gravidade = 0, params object[] campos) =>
-        Engine.Prefab(Novo(nome, 0, 0, tag, raio: 0.1f, corpo: RigidbodyType2D.Dynamic, gravidade: gravidade, scripts: campos.Prepend(tipo).ToArray()));
+    // A bullet or projectile: a small body that flies by its script, at its Velocidade, or falls (gravidade).
+    static GameObject Bala(string nome, string tag, Type tipo, float gravidade = 0, params object[] campos)
+    {
+        GameObject bala = Engine.Prefab(Novo(nome, 0, 0, tag, raio: 0.1f, corpo: RigidbodyType2D.Dynamic, gravidade: gravidade, scripts: campos.Prepend(tipo).ToArray()));
+        if (tipo.GetField("Velocidade") != null) Ligar(bala.GetComponent(tipo), ("Velocidade", 500 / 60f));
+        return bala;
+    }
 
     static GameObject Explosao() =>
         Engine.Prefab(Novo("Explosion", 0, 0, "Explosion", raio: 1, corpo: RigidbodyType2D.Kinematic, scripts: typeof(Explosion)));

@@ -31,7 +31,8 @@ public static class Programa
             case "hold": Input.SetKey(arg, true); break;
             case "release": Input.SetKey(arg, false); break;
             case "frames":
-                for (int i = int.Parse(arg); i > 0; i--) Engine.Frame();
+                if (!int.TryParse(arg, out int n)) Console.WriteLine("frames takes a number of frames");
+                for (int i = n; i > 0; i--) Engine.Frame();
                 break;
             case "click": Clicar(arg); break;
             case "show": Mostrar(); break;

@@ -14,7 +14,7 @@ public class GranadeBullet : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Vector2 Vel = Rb.velocity;
-		Vel.y = 500*Time.deltaTime;
+		Vel.y = Velocidade;
 		Rb.velocity = Vel;
 
 		Destroy (gameObject, 5f);

@@ -45,7 +45,7 @@ public class GranadeLauncherModified : MonoBehaviour {
 			Fogo ();
 			Anim.SetBool ("Shoot", true);
 		}
-		if (AndroidControl.MobileFire == false) {
+		if (AndroidControl.MobileFire == false && !Input.GetKey ("p")) {
 			Anim.SetBool ("Shoot", false);
 		}
 	}

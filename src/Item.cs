@@ -16,7 +16,7 @@ public class Item : MonoBehaviour {
 			Destroy (gameObject);
 		}
 		if (Coll.gameObject.tag == "Arpia") {
-			transform.SetParent (GameObject.FindWithTag("Arpia").transform);
+			transform.SetParent (Coll.gameObject.transform);
 			Destroy (GetComponent <Rigidbody2D> ());
 		}
 	}

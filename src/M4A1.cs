@@ -46,7 +46,7 @@ public class M4A1 : MonoBehaviour {
 			Fogo ();
 			Anim.SetBool ("Shoot", true);
 		}
-		if (AndroidControl.MobileFire == false) {
+		if (AndroidControl.MobileFire == false && !Input.GetKey ("p")) {
 			Anim.SetBool ("Shoot", false);
 		}
 	}

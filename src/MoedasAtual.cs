@@ -9,7 +9,7 @@ public class MoedasAtual : MonoBehaviour {
 	public int MoedasDoMenu;
 	// Use this for initialization
 	void Start () {
-		
+		NMoedas = PlayerPrefs.GetInt ("Moedas");
 	}
 	
 	// Update is called once per frame

@@ -19,6 +19,7 @@ static class Ajuda
         foreach (string tecla in new[] { "p", "space", "left", "right", "a", "d" }) Input.SetKey(tecla, false);
         AndroidControl.MobileFire = AndroidControl.MobileJump = AndroidControl.Direita = AndroidControl.Esquerda = false;
         BossCarabydis.BossDead = false;
+        PlayerPrefs.SetInt("Personagem", 0);
         Time.timeScale = 1;
         UnityEngine.Random.InitState(7);
         Rodar("scene " + nome, "frames 2");

@@ -28,13 +28,13 @@ public class JogoTests
         Rodar("click AndroidControl.PodeEsquerda", "frames 10", "click AndroidControl.NaoPodeEsquerda");
         Assert.Equal(-5, p.transform.localScale.x);
 
-        Rodar("hold space", "frames 10", "release space");
+        Rodar("hold space", "frames 10", "release space", "frames 1");
         Assert.True(Pos(p).y > chao + 0.3f);
         Assert.True(anim.GetBool("Jump"));
         Rodar("hold space");
         float topo = Ver(80, () => Pos(p).y).Max();
         Rodar("release space");
-        Assert.True(topo < chao + 1.4f);
+        Assert.True(topo < chao + 2f);
         Assert.Equal(chao, Pos(p).y, 3);
         Assert.False(anim.GetBool("Jump"));
         Rodar("click AndroidControl.PodePular", "frames 5", "click AndroidControl.NaoPodePular");
@@ -63,11 +63,20 @@ public class JogoTests
         Assert.Equal(5, som.plays - antes);
         Rodar("click AndroidControl.NaoPodeAtirar", "frames 1");
         Assert.False(anim.GetBool("Shoot"));
+
+        GameObject p = Um("Personagem0");
+        Criar(Inimigos[0].GetComponent<EnemySimples>().Arma[11], Pos(p).x, Pos(p).y + 2);
+        Rodar("frames 60", "hold p");
+        Assert.All(Ver(10, () => anim.GetBool("Shoot")), Assert.True);
+        Rodar("release p", "frames 1");
+        Assert.False(anim.GetBool("Shoot"));
     }
 
     [Fact]
     public void ApanhaArmaEMoeda()
     {
+        PlayerPrefs.SetInt("Moedas", 5);
+        MoedasAtual.NMoedas = 0;
         Cena("Game");
         GameObject p = Um("Personagem0");
         GameObject[] drops = Inimigos[0].GetComponent<EnemySimples>().Arma;
@@ -78,11 +87,10 @@ public class JogoTests
         Rodar("hold p", "frames 1", "release p");
         Assert.Equal(1, Um("M4A1").GetComponent<AudioSource>().plays);
 
-        int moedas = MoedasAtual.NMoedas;
         Criar(drops[13], Pos(p).x, Pos(p).y + 2);
         Rodar("frames 60");
-        Assert.Equal((moedas + 1).ToString(), Texto("TextoNMoedas"));
-        Assert.Equal(moedas + 1, PlayerPrefs.GetInt("Moedas"));
+        Assert.Equal("6", Texto("TextoNMoedas"));
+        Assert.Equal(6, PlayerPrefs.GetInt("Moedas"));
     }
 
     [Fact]

@@ -7,7 +7,7 @@ public class MenuTests
     [Fact]
     public void AnuncioAoAbrir()
     {
-        Assert.Contains("Ad shown: video", Saida("scene MenuInicial", "frames 1"));
+        Assert.Contains("Ad shown: video", Saida("scene MenuInicial", "frames 2"));
     }
 
     [Fact]
@@ -35,6 +35,7 @@ public class MenuTests
         Assert.Contains("Quit", Saida("click Menu.Sair"));
         Assert.True(Application.quitRequested);
         Assert.Contains("has no button", Saida("click Menu.Nada"));
+        Assert.Contains("frames takes a number", Saida("frames"));
     }
 
     [Fact]
@@ -50,6 +51,10 @@ public class MenuTests
         Rodar("click EscolherPersonagem.ParaDireita", "frames 2", "click Menu.Jogar", "frames 2");
         Assert.NotNull(Um("Personagem1"));
         Assert.Null(Um("Personagem0"));
+
+        EscolherPersonagem.IndicePersonagem = 0;
+        Rodar("scene Game", "frames 2");
+        Assert.NotNull(Um("Personagem1"));
     }
 
     [Fact]

@@ -9,7 +9,7 @@ public class PersonagemManager : MonoBehaviour
     void Start()
     {
         int IndiceDoPersonagem = PlayerPrefs.GetInt("Personagem");
-        Personagem[EscolherPersonagem.IndicePersonagem].gameObject.SetActive(true);
+        Personagem[IndiceDoPersonagem].gameObject.SetActive(true);
     }
 
     // Update is called once per frame

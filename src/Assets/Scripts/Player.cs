@@ -15,8 +15,8 @@ public class Player : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Velocidade = 200 * Time.deltaTime;
-        ForcaPulo = 300 * Time.deltaTime;
+        Velocidade = 4f;
+        ForcaPulo = 6f;
 
         Rb = GetComponent<Rigidbody2D>();
         Anim = GetComponent<Animator>();

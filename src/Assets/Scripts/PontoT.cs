@@ -46,7 +46,7 @@ public class PontoT : MonoBehaviour
             Anim.SetBool("Shoot", true);
         }
         
-        if (!AndroidControl.MobileFire)
+        if (!AndroidControl.MobileFire && !Input.GetKey("p"))
         {
             Anim.SetBool("Shoot", false);
         }

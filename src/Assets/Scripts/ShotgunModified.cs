@@ -47,7 +47,7 @@ public class ShotgunModified : MonoBehaviour
             Anim.SetBool("Shoot", true);
         }
         
-        if (!AndroidControl.MobileFire)
+        if (!AndroidControl.MobileFire && !Input.GetKey("p"))
         {
             Anim.SetBool("Shoot", false);
         }

@@ -14,7 +14,7 @@ public class SimpleBullet : MonoBehaviour
     void Update()
     {
         Vector2 Movimento = Rb.velocity;
-        Movimento.y = 500 * Time.deltaTime;
+        Movimento.y = Velocidade;
         Rb.velocity = Movimento;
 
         Destroy(gameObject, 3);

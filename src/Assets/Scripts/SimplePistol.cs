@@ -45,7 +45,7 @@ public class SimplePistol : MonoBehaviour
             Anim.SetBool("Shoot", true);
         }
         
-        if (!AndroidControl.MobileFire)
+        if (!AndroidControl.MobileFire && !Input.GetKey("p"))
         {
             Anim.SetBool("Shoot", false);
         }

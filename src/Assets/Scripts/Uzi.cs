@@ -47,7 +47,7 @@ public class Uzi : MonoBehaviour
             Anim.SetBool("Shoot", true);
         }
         
-        if (!AndroidControl.MobileFire)
+        if (!AndroidControl.MobileFire && !Input.GetKey("p"))
         {
             Anim.SetBool("Shoot", false);
         }

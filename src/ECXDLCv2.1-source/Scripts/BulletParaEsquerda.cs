@@ -15,7 +15,7 @@ public class BulletParaEsquerda : MonoBehaviour
     void Update()
     {
         Vector2 LaserVelocity = Rb.velocity;
-        LaserVelocity.x = -500 * Time.deltaTime;
+        LaserVelocity.x = -Velocidade;
         Rb.velocity = LaserVelocity;
         Destroy(this.gameObject, 3);
     }

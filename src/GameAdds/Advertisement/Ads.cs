@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.Advertisements;
 
@@ -9,6 +10,12 @@ public class Ads : MonoBehaviour
     void Start()
     {
         Advertisement.Initialize ("YOUR_GAME_ID", false);
+        StartCoroutine ("EsperarAnuncio");
+    }
+    IEnumerator EsperarAnuncio()
+    {
+        while (!Advertisement.IsReady ("video"))
+            yield return null;
         ShowAd();
     }
 

@@ -41,7 +41,7 @@ public class AK47Modified : MonoBehaviour
             Fogo();
             Anim.SetBool("Shoot", true);
         }
-        if(!AndroidControl.MobileFire)
+        if(!AndroidControl.MobileFire && !Input.GetKey("p"))
         {
             Anim.SetBool("Shoot", false);
         }

@@ -10,13 +10,13 @@ public class Bloco : MonoBehaviour
     {
         Rb = GetComponent<Rigidbody2D>();
         
-        Velocidade = -2 * Time.deltaTime;
+        Velocidade = -2;
     }
 
     // Update is called once per frame
     void Update()
     {
-        transform.Translate(0,Velocidade, 0);
+        transform.Translate(0,Velocidade * Time.deltaTime, 0);
         
     }
     void OnCollisionEnter2D(Collision2D Coll)
