@@ -6,11 +6,11 @@ namespace UnityEngine.Advertisements
 {
     public static class Advertisement
     {
-        static double iniciado = double.MaxValue;
+        static double iniciadoEm = double.MaxValue;
 
-        public static void Initialize(string gameId, bool testMode) => iniciado = Time.agora;
+        public static void Initialize(string gameId, bool testMode) => iniciadoEm = Time.agora;
 
-        public static bool IsReady(string placementId) => Time.agora > iniciado;
+        public static bool IsReady(string placementId) => Time.agora > iniciadoEm;
 
         public static void Show(string placementId)
         {
